@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+
+namespace Installer
+{
+    /// <summary>
+    /// Object strcutures only
+    /// </summary>
+    public class Strcutres
+    {
+    }
+
+}
