@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace Installer
@@ -7,6 +9,23 @@ namespace Installer
     /// </summary>
     public class Strcutres
     {
+    }
+
+    public class MaintetanceScript
+    {
+        public List<MaintetanceScriptLine> Lines = new List<MaintetanceScriptLine>();
+
+        public static MaintetanceScript Deserialize(XmlDocument doc)
+        {
+            return (MaintetanceScript)new XmlSerializer(typeof(MaintetanceScript)).Deserialize(new XmlNodeReader(doc));
+        }
+    }
+
+    public class MaintetanceScriptLine
+    {
+        public string Description = "";
+
+        public string Script = "";
     }
 
 }

@@ -4,7 +4,6 @@ using garvidex.utilities.Wizard;
 using Telerik.WinControls.UI;
 using garvidex.utilities;
 using Telerik.WinControls;
-using Telerik.WinControls.Enumerations;
 using Installer.com.garvidex.webservice;
 using System.Security.Cryptography;
 using Installer.com.garvidex.acc;

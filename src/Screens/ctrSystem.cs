@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using Installer.Common;
 using garvidex.utilities.Wizard;
-using garvidex.utilities.IO;
 using Microsoft.Win32;
-using Telerik.WinControls.Enumerations;
 using Installer.com.garvidex;
 
 namespace Installer.Screens

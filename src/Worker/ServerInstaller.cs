@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
 using Installer.com.garvidex.acc;
 
@@ -29,7 +30,7 @@ namespace Installer.Worker
 
             if (CodeHelper.RegKeyMachineExists("SOFTWARE\\Microsoft\\Microsoft SQL Server\\RALRIREX"))
             {
-                var testconnection = new SqlConnection(@"Data Source=(local)\FINAWARE;Initial Catalog=master;User Id=sa;Password=" + sqlToken + @";");
+                var testconnection = new SqlConnection(@"Data Source=(local)\RALRIREX;Initial Catalog=master;User Id=sa;Password=" + sqlToken + @";");
                 try
                 {
                     testconnection.Open();
@@ -164,7 +165,7 @@ namespace Installer.Worker
             var CreateDatabase = true;
 
             // try to connect
-            var conn = new SqlConnection(@"Data Source=(local)\FINAWARE;Initial Catalog=master;User Id=sa;Password=" + sqlToken + @";");
+            var conn = new SqlConnection(@"Data Source=(local)\RALRIREX;Initial Catalog=master;User Id=sa;Password=" + sqlToken + @";");
             try
             {
                 conn.Open();
@@ -186,7 +187,7 @@ else
             {
                 log.AddRecord("SQL Server - Connection ERROR " + exConn.Message);
                 throw new Exception(
-                    @"Could not connect to SQL Server. (local)\FINAWARE. The server might not install properly or service is not started. Try Garvidex Anywhere or install SQL Server manually. Reported error " +
+                    @"Could not connect to SQL Server. (local)\RALRIREX. The server might not install properly or service is not started. Try Garvidex Anywhere or install SQL Server manually. Reported error " +
                     exConn.Message);
             }
 
@@ -200,7 +201,7 @@ else
 
                 InternalParamteres["DataBaseInstalled"] = true;
 
-                using (var conn2 = new SqlConnection(@"Data Source=(local)\FINAWARE;Initial Catalog=master;User Id=sa;Password=" + sqlToken + @";"))
+                using (var conn2 = new SqlConnection(@"Data Source=(local)\RALRIREX;Initial Catalog=master;User Id=sa;Password=" + sqlToken + @";"))
                 {
                     conn2.Open();
 
@@ -259,7 +260,7 @@ FROM sys.master_files WHERE name='master'";
 
                 // now run the database script
                 var ws = new com.garvidex.webservice.Garvidex();
-                ws.Url = "https://webservice.example/Service.asmx";
+                ws.Url = ConfigurationManager.AppSettings["ScriptServiceURL"];
                 log.AddRecord("Get Database Create Script");
                 var objs = ws.GetObjectListByType("WEBSCRIPT", "DATABASE", false);
                 if (objs.Length > 0)
@@ -270,7 +271,7 @@ FROM sys.master_files WHERE name='master'";
                     var script = MaintetanceScript.Deserialize(doc);
 
                     // make connection to the newly created DB
-                    var conn3 = new SqlConnection(@"Data Source=(local)\FINAWARE;Initial Catalog=garvidex_ralrirex;User Id=sa;Password=" + sqlToken + @";");
+                    var conn3 = new SqlConnection(@"Data Source=(local)\RALRIREX;Initial Catalog=garvidex_ralrirex;User Id=sa;Password=" + sqlToken + @";");
                     try
                     {
                         conn3.Open();
@@ -308,7 +309,7 @@ FROM sys.master_files WHERE name='master'";
                 }
 
                 // add admin user to database
-                Configurator.AddAdminUser(@"(local)\FINAWARE", "garvidex_ralrirex", "sa", regVerify.Token, InternalParamteres["Email"].ToString(), InternalParamteres["Password"].ToString());
+                Configurator.AddAdminUser(@"(local)\RALRIREX", "garvidex_ralrirex", "sa", regVerify.Token, InternalParamteres["Email"].ToString(), InternalParamteres["Password"].ToString());
 
             }
 
@@ -317,9 +318,9 @@ FROM sys.master_files WHERE name='master'";
                 // add the installed service to garvidex
                 var machineName = Environment.MachineName;
 
-                var ws = new Verify {Url = "https://acc.example/Verify.asmx"};
+                var ws = new Verify {Url = ConfigurationManager.AppSettings["AccountServiceURL"]};
 
-                ws.LocalSystemInstalled(InternalParamteres["Email"].ToString(), InternalParamteres["Password"].ToString(), machineName + @"\FINAWARE");
+                ws.LocalSystemInstalled(InternalParamteres["Email"].ToString(), InternalParamteres["Password"].ToString(), machineName + @"\RALRIREX");
                 ws.SetInstalledSystem(InternalParamteres["Email"].ToString(), InternalParamteres["Password"].ToString(), "LOCAL");
             }
         }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
-using Telerik.WinControls.Interfaces;
 using Telerik.WinControls.Layouts;
 using Telerik.WinControls.Primitives;
 
@@ -40,6 +39,47 @@ namespace garvidex.utilities.Controls
         public override Size GetPreferredSizeCore(Size proposedSize)
         {
             return this.prefferedSize;
+        }
+    }
+
+    public class BubbleBarElement : RadElement
+    {
+        private BubbleBarLayout layout = new BubbleBarLayout();
+
+        public BubbleBarElement()
+        {
+            // Room above the items for the enlarged one.
+            this.Padding = new Padding(0, 16, 0, 0);
+            this.Children.Add(this.layout);
+        }
+
+        public RadItemOwnerCollection Items
+        {
+            get
+            {
+                return this.layout.Children;
+            }
+        }
+
+        protected override void OnMouseMove(Point location)
+        {
+            bool changed = false;
+            location.Offset(-this.layout.Bounds.X, -this.layout.Bounds.Y);
+            foreach (RadElement item in this.Items)
+            {
+                SizeF scale = item.ScaleTransform;
+                RectangleF r = new RectangleF(item.Bounds.X, item.Bounds.Y, item.Bounds.Width * scale.Width, item.Bounds.Height * scale.Height);
+                SizeF wanted = r.Contains(location) ? new SizeF(1.5f, 1.5f) : new SizeF(1f, 1f);
+                if (wanted != scale)
+                {
+                    item.ScaleTransform = wanted;
+                    changed = true;
+                }
+            }
+            if (changed)
+            {
+                this.PerformLayout();
+            }
         }
     }
 

@@ -1,0 +1,9 @@
+using Telerik.WinControls.UI;
+
+namespace garvidex.utilities.Controls
+{
+    // The gradient panel of the installer screens; the designer sets its colours.
+    public class PeldevioPanel : RadPanel
+    {
+    }
+}
