@@ -5,8 +5,9 @@ set -e
 folder=$(realpath -m "${1:-$HOME/Garvidex}")
 cd "$(dirname "$0")"
 bash build.sh
-trap 'bash stubs/start.sh stop' EXIT
+repo=$PWD
+trap 'bash "$repo/stubs/start.sh" stop' EXIT
 cp stubs/Installer.local.config src/bin/Debug/net48/
 mkdir -p "$folder"
 cd "$folder"
-MONO_IOMAP=all mono "$OLDPWD/src/bin/Debug/net48/Installer.exe"
+MONO_IOMAP=all mono "$repo/src/bin/Debug/net48/Installer.exe"
