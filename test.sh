@@ -11,7 +11,7 @@ bin=tests/Installer.Tests/bin/Debug/net48
 cp "$packages"/xunit.runner.console/2.9.3/tools/net472/xunit.{console.exe,runner.*} $bin/
 cp $bin/Installer.Tests.dll.config $bin/xunit.console.exe.config
 set +e
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono $bin/xunit.console.exe $bin/Installer.Tests.dll -noappdomain -parallel none | tee /tmp/garvidex-tests.log
+MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono $bin/xunit.console.exe $bin/Installer.Tests.dll -noappdomain | tee /tmp/garvidex-tests.log
 result=${PIPESTATUS[0]}
 grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/garvidex-tests.log | tail -1 |
     awk -F'[:, ]+' '{ print $2 - $6 - $8 " passed, " $6 + $4 " failed" }'

@@ -37,7 +37,8 @@ namespace WebServices
             if (path.StartsWith("/files/"))
             {
                 string file = Path.Combine(Folder, "filestore", Path.GetFileName(path));
-                Respond(context, File.Exists(file) ? 200 : 404, "application/octet-stream", File.Exists(file) ? File.ReadAllBytes(file) : new byte[0]);
+                bool found = File.Exists(file);
+                Respond(context, found ? 200 : 404, "application/octet-stream", found ? File.ReadAllBytes(file) : new byte[0]);
                 return;
             }
             XElement body;
