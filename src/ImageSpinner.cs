@@ -57,15 +57,21 @@ namespace Installer
                 System.Drawing.Image i;
                 i = (System.Drawing.Image)(Spinner.SpinnerResource.ResourceManager.GetObject("spinner_" + tiny + spinIndex.ToString()));
 
-                var graphic = System.Drawing.Graphics.FromImage(i);
-
-                // draw stuff
-                graphic.DrawString(_percentage + "%", new System.Drawing.Font(System.Drawing.FontFamily.GenericSerif, 6), new System.Drawing.SolidBrush(System.Drawing.Color.Black), 17, 20);
+                using (var graphic = System.Drawing.Graphics.FromImage(i))
+                using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSerif, 6))
+                using (var brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+                {
+                    // draw stuff
+                    graphic.DrawString(_percentage + "%", font, brush, 17, 20);
+                }
 
                 if (pictureBox.IsDisposed) //This handles the situation when form is closed before this happens
                     return;
 
-                pictureBox.Image = i;
+                if (pictureBox.InvokeRequired)
+                    pictureBox.BeginInvoke((MethodInvoker)delegate { pictureBox.Image = i; });
+                else
+                    pictureBox.Image = i;
 
 
                 spinIndex++;

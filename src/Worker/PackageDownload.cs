@@ -29,7 +29,8 @@ namespace Installer.Worker
                if ( OnCheckCancel() == true) 
                    return;
 
-           OnProgress(-1, "Extracting files");
+           if (OnProgress != null)
+               OnProgress(-1, "Extracting files");
            if (!Directory.Exists(FileLocations.TempLocation + "\\garvidex_deploy"))
                Directory.CreateDirectory(FileLocations.TempLocation + "\\garvidex_deploy");
            
@@ -47,7 +48,8 @@ namespace Installer.Worker
                    return;
 
 
-           OnProgress(0, "Copying files");
+           if (OnProgress != null)
+               OnProgress(0, "Copying files");
 
            string[] Files = Directory.GetFiles(FileLocations.TempLocation + "\\garvidex_deploy");
            int Counter =0;
@@ -61,8 +63,9 @@ namespace Installer.Worker
 
                try
                {
-                   OnProgress(Math.Min(100, (int)(((double)Counter / (double)Files.Length) * 100)),
-                        "Copying " + Path.GetFileName(sFile));
+                   if (OnProgress != null)
+                       OnProgress(Math.Min(100, (int)(((double)Counter / (double)Files.Length) * 100)),
+                            "Copying " + Path.GetFileName(sFile));
 
                    if (File.Exists(FileLocations.TempLocation + "\\garvidex_deploy\\" + Path.GetFileName(sFile)))
                        File.Delete(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sFile));
@@ -87,7 +90,10 @@ namespace Installer.Worker
 
                try
                {
-                   OnProgress(100, "Copying directory " + Path.GetFileName(Path.GetFileName(sDir)));
+                   if (OnProgress != null)
+                       OnProgress(100, "Copying directory " + Path.GetFileName(Path.GetFileName(sDir)));
+                   if (Directory.Exists(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir)))
+                       Directory.Delete(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir), true);
                    Directory.Move(sDir, FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir));
                }
                catch (Exception ex)

@@ -24,7 +24,8 @@ namespace Installer.Worker
             if (OnCancelCheck != null && OnCancelCheck())
                 return;
 
-            OnProgress(0, "Install SQL Server");
+            if (OnProgress != null)
+                OnProgress(0, "Install SQL Server");
 
             var InstallSQLServer = true;
 
@@ -35,6 +36,7 @@ namespace Installer.Worker
                 {
                     testconnection.Open();
                     InstallSQLServer = false;
+                    testconnection.Close();
                     log.AddRecord("SQL SERVER Do not need to install, can connect to (local)\\RALRIREX as SA");
                 }
                 catch (Exception)
@@ -70,7 +72,8 @@ namespace Installer.Worker
                     return;
 
                 //install
-                OnProgress(-1, "Installing SQL Server 2005 Express. Please wait...");
+                if (OnProgress != null)
+                    OnProgress(-1, "Installing SQL Server 2005 Express. Please wait...");
 
                 log.AddRecord("Start SQL Server installation");
 
@@ -96,6 +99,7 @@ namespace Installer.Worker
                     if (seconds_after > seconds)
                     {
                         log.AddRecord("Terminate sql server install - taking too long");
+                        sqlInstaller.Kill();
                         throw new Exception("SQL Server installation timeout - 1 hour is quite a while!");
                     }
                 }
@@ -113,7 +117,8 @@ namespace Installer.Worker
                 // for 64bit systems we need to install XMO separately.
                 try
                 {
-                    OnProgress(0, "Download SQL Server 64bit XMO");
+                    if (OnProgress != null)
+                        OnProgress(0, "Download SQL Server 64bit XMO");
                     // now download and install
                     var dwn = new Downloader();
                     dwn.OnCancelCheck += downloader_OnCancelCheck;
@@ -123,7 +128,8 @@ namespace Installer.Worker
                     if (OnCancelCheck != null && OnCancelCheck())
                         return;
 
-                    OnProgress(-1, "Installing SQL Server 64bit XMO components");
+                    if (OnProgress != null)
+                        OnProgress(-1, "Installing SQL Server 64bit XMO components");
 
                     var processInfo = new System.Diagnostics.ProcessStartInfo();
                     processInfo.Arguments = "/passive";
@@ -145,6 +151,7 @@ namespace Installer.Worker
 
                         if (seconds_after > seconds)
                         {
+                            xmoInstaller.Kill();
                             throw new Exception("SQL Server XMO timeout - 1 hour is quite a while!");
                         }
                     }
@@ -159,7 +166,8 @@ namespace Installer.Worker
                 return;
 
 
-            OnProgress(-1, "Test Connection with SQL Server");
+            if (OnProgress != null)
+                OnProgress(-1, "Test Connection with SQL Server");
             log.AddRecord("SQL Server - Test connection");
 
             var CreateDatabase = true;
@@ -185,6 +193,7 @@ else
             }
             catch (Exception exConn)
             {
+                conn.Close();
                 log.AddRecord("SQL Server - Connection ERROR " + exConn.Message);
                 throw new Exception(
                     @"Could not connect to SQL Server. (local)\RALRIREX. The server might not install properly or service is not started. Try Garvidex Anywhere or install SQL Server manually. Reported error " +
@@ -197,7 +206,8 @@ else
             {
                 log.AddRecord("SQL Server - Creating database");
 
-                OnProgress(-1, "Creating database");
+                if (OnProgress != null)
+                    OnProgress(-1, "Creating database");
 
                 InternalParamteres["DataBaseInstalled"] = true;
 
@@ -256,7 +266,8 @@ FROM sys.master_files WHERE name='master'";
                     conn2.Close();
                 }
 
-                OnProgress(-1, "Getting database schema script");
+                if (OnProgress != null)
+                    OnProgress(-1, "Getting database schema script");
 
                 // now run the database script
                 var ws = new com.garvidex.webservice.Garvidex();
@@ -279,7 +290,8 @@ FROM sys.master_files WHERE name='master'";
                         foreach (var line in script.Lines)
                         {
                             i++;
-                            OnProgress(Math.Min(100, (int)((double)i / (double)script.Lines.Count * 100)), line.Description);
+                            if (OnProgress != null)
+                                OnProgress(Math.Min(100, (int)((double)i / (double)script.Lines.Count * 100)), line.Description);
 
                             var cmd = new SqlCommand(line.Script, conn3);
                             if (line.Script.Trim() != "")

@@ -54,7 +54,8 @@ namespace Installer.Worker
             log.AddRecord("Start J# installer");
 
             //install
-            OnProgress(-1, "Installing Microsoft J#");
+            if (OnProgress != null)
+                OnProgress(-1, "Installing Microsoft J#");
 
             var processInfo = new ProcessStartInfo
                                   {
@@ -82,6 +83,7 @@ namespace Installer.Worker
                 if (seconds_after > seconds)
                 {
                     log.AddRecord("J# install timeout");
+                    jsharpInstaller.Kill();
                     throw new System.Exception("SQL Server installation timeout - 1 hour is quite a while!");
                 }
             }

@@ -25,7 +25,6 @@ namespace Installer.Tests
             InternalParamteres["Email"] = "local@example.com";
             InternalParamteres["Password"] = "local1";
             ServerInstaller installer = new ServerInstaller();
-            installer.OnProgress += delegate { };
             installer.InstallServer(new RegVerify { IsLocal = true, Token = token }, new Log(), InternalParamteres);
         }
 
