@@ -29,8 +29,7 @@ namespace Installer.Worker
                if ( OnCheckCancel() == true) 
                    return;
 
-           if (OnProgress != null)
-               OnProgress(-1, "Extracting files");
+           packageDownloader_OnProgress(-1, "Extracting files");
            if (!Directory.Exists(FileLocations.TempLocation + "\\garvidex_deploy"))
                Directory.CreateDirectory(FileLocations.TempLocation + "\\garvidex_deploy");
            
@@ -48,8 +47,7 @@ namespace Installer.Worker
                    return;
 
 
-           if (OnProgress != null)
-               OnProgress(0, "Copying files");
+           packageDownloader_OnProgress(0, "Copying files");
 
            string[] Files = Directory.GetFiles(FileLocations.TempLocation + "\\garvidex_deploy");
            int Counter =0;
@@ -63,9 +61,8 @@ namespace Installer.Worker
 
                try
                {
-                   if (OnProgress != null)
-                       OnProgress(Math.Min(100, (int)(((double)Counter / (double)Files.Length) * 100)),
-                            "Copying " + Path.GetFileName(sFile));
+                   packageDownloader_OnProgress(Math.Min(100, (int)(((double)Counter / (double)Files.Length) * 100)),
+                        "Copying " + Path.GetFileName(sFile));
 
                    if (File.Exists(FileLocations.TempLocation + "\\garvidex_deploy\\" + Path.GetFileName(sFile)))
                        File.Delete(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sFile));
@@ -90,8 +87,7 @@ namespace Installer.Worker
 
                try
                {
-                   if (OnProgress != null)
-                       OnProgress(100, "Copying directory " + Path.GetFileName(Path.GetFileName(sDir)));
+                   packageDownloader_OnProgress(100, "Copying directory " + Path.GetFileName(Path.GetFileName(sDir)));
                    if (Directory.Exists(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir)))
                        Directory.Delete(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir), true);
                    Directory.Move(sDir, FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir));

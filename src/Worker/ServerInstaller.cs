@@ -24,8 +24,7 @@ namespace Installer.Worker
             if (OnCancelCheck != null && OnCancelCheck())
                 return;
 
-            if (OnProgress != null)
-                OnProgress(0, "Install SQL Server");
+            downloader_OnProgress(0, "Install SQL Server");
 
             var InstallSQLServer = true;
 
@@ -72,8 +71,7 @@ namespace Installer.Worker
                     return;
 
                 //install
-                if (OnProgress != null)
-                    OnProgress(-1, "Installing SQL Server 2005 Express. Please wait...");
+                downloader_OnProgress(-1, "Installing SQL Server 2005 Express. Please wait...");
 
                 log.AddRecord("Start SQL Server installation");
 
@@ -117,8 +115,7 @@ namespace Installer.Worker
                 // for 64bit systems we need to install XMO separately.
                 try
                 {
-                    if (OnProgress != null)
-                        OnProgress(0, "Download SQL Server 64bit XMO");
+                    downloader_OnProgress(0, "Download SQL Server 64bit XMO");
                     // now download and install
                     var dwn = new Downloader();
                     dwn.OnCancelCheck += downloader_OnCancelCheck;
@@ -128,8 +125,7 @@ namespace Installer.Worker
                     if (OnCancelCheck != null && OnCancelCheck())
                         return;
 
-                    if (OnProgress != null)
-                        OnProgress(-1, "Installing SQL Server 64bit XMO components");
+                    downloader_OnProgress(-1, "Installing SQL Server 64bit XMO components");
 
                     var processInfo = new System.Diagnostics.ProcessStartInfo();
                     processInfo.Arguments = "/passive";
@@ -166,8 +162,7 @@ namespace Installer.Worker
                 return;
 
 
-            if (OnProgress != null)
-                OnProgress(-1, "Test Connection with SQL Server");
+            downloader_OnProgress(-1, "Test Connection with SQL Server");
             log.AddRecord("SQL Server - Test connection");
 
             var CreateDatabase = true;
@@ -206,8 +201,7 @@ else
             {
                 log.AddRecord("SQL Server - Creating database");
 
-                if (OnProgress != null)
-                    OnProgress(-1, "Creating database");
+                downloader_OnProgress(-1, "Creating database");
 
                 InternalParamteres["DataBaseInstalled"] = true;
 
@@ -266,8 +260,7 @@ FROM sys.master_files WHERE name='master'";
                     conn2.Close();
                 }
 
-                if (OnProgress != null)
-                    OnProgress(-1, "Getting database schema script");
+                downloader_OnProgress(-1, "Getting database schema script");
 
                 // now run the database script
                 var ws = new com.garvidex.webservice.Garvidex();
@@ -290,8 +283,7 @@ FROM sys.master_files WHERE name='master'";
                         foreach (var line in script.Lines)
                         {
                             i++;
-                            if (OnProgress != null)
-                                OnProgress(Math.Min(100, (int)((double)i / (double)script.Lines.Count * 100)), line.Description);
+                            downloader_OnProgress(Math.Min(100, (int)((double)i / (double)script.Lines.Count * 100)), line.Description);
 
                             var cmd = new SqlCommand(line.Script, conn3);
                             if (line.Script.Trim() != "")

@@ -54,8 +54,7 @@ namespace Installer.Worker
             log.AddRecord("Start J# installer");
 
             //install
-            if (OnProgress != null)
-                OnProgress(-1, "Installing Microsoft J#");
+            downloader_OnProgress(-1, "Installing Microsoft J#");
 
             var processInfo = new ProcessStartInfo
                                   {
