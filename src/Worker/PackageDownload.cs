@@ -61,7 +61,7 @@ namespace Installer.Worker
 
                try
                {
-                   packageDownloader_OnProgress(Math.Min(100, (int)(((double)Counter / (double)Files.Length) * 100)),
+                   packageDownloader_OnProgress(Math.Min(100, (int)(((double)Counter / Files.Length) * 100)),
                         "Copying " + Path.GetFileName(sFile));
 
                    if (File.Exists(FileLocations.TempLocation + "\\garvidex_deploy\\" + Path.GetFileName(sFile)))
@@ -87,7 +87,7 @@ namespace Installer.Worker
 
                try
                {
-                   packageDownloader_OnProgress(100, "Copying directory " + Path.GetFileName(Path.GetFileName(sDir)));
+                   packageDownloader_OnProgress(100, "Copying directory " + Path.GetFileName(sDir));
                    if (Directory.Exists(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir)))
                        Directory.Delete(FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir), true);
                    Directory.Move(sDir, FileLocations.CurrentDirectory + "\\" + Path.GetFileName(sDir));

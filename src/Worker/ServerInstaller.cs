@@ -283,7 +283,7 @@ FROM sys.master_files WHERE name='master'";
                         foreach (var line in script.Lines)
                         {
                             i++;
-                            downloader_OnProgress(Math.Min(100, (int)((double)i / (double)script.Lines.Count * 100)), line.Description);
+                            downloader_OnProgress(Math.Min(100, (int)((double)i / script.Lines.Count * 100)), line.Description);
 
                             var cmd = new SqlCommand(line.Script, conn3);
                             if (line.Script.Trim() != "")

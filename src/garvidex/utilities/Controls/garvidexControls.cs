@@ -20,7 +20,7 @@ namespace garvidex.utilities.Controls
             foreach (RadElement visualItem in this.Children)
             {
                 Size preferredSize = visualItem.GetPreferredSize(this.AvailableSize);
-                preferredSize.Width = (int)((double)preferredSize.Width * (double)visualItem.ScaleTransform.Width);
+                preferredSize.Width = (int)((double)preferredSize.Width * visualItem.ScaleTransform.Width);
                 this.prefferedSize.Width += preferredSize.Width;
                 this.prefferedSize.Height = Math.Max(this.prefferedSize.Height, preferredSize.Height);
             }
@@ -30,8 +30,8 @@ namespace garvidex.utilities.Controls
                 foreach (RadElement visualItem in this.Children)
                 {
                     Size preferredSize = visualItem.GetPreferredSize(this.AvailableSize);
-                    visualItem.Bounds = new Rectangle(new Point(left, this.prefferedSize.Height - (int)((double)preferredSize.Height * (double)visualItem.ScaleTransform.Height)), preferredSize);
-                    left += (int)((double)preferredSize.Width * (double)visualItem.ScaleTransform.Width);
+                    visualItem.Bounds = new Rectangle(new Point(left, this.prefferedSize.Height - (int)((double)preferredSize.Height * visualItem.ScaleTransform.Height)), preferredSize);
+                    left += (int)((double)preferredSize.Width * visualItem.ScaleTransform.Width);
                 }
             }
         }
