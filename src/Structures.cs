@@ -5,9 +5,9 @@ using System.Xml.Serialization;
 namespace Installer
 {
     /// <summary>
-    /// Object strcutures only
+    /// Object structures only
     /// </summary>
-    public class Strcutres
+    public class Structures
     {
     }
 
